@@ -77,6 +77,7 @@ public static class Program
         right.gameObject.AddComponent<Door>();
 
         var konster = Spot(0, 0, -10);
+        // JumpScare first: when both fall due (18 s), it sees the right doorway before the patrol moves on.
         var scare = konster.gameObject.AddComponent<JumpScare>();
         scare.konster = konster;
         scare.cam1 = cams[0];

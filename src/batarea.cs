@@ -17,7 +17,7 @@ public class batarea : MonoBehaviour
         // Every 5 seconds; ReduceEnergy refreshes the text and restarts scene 1 once energy is 0
         // or below.
         InvokeRepeating("ReduceEnergy", 5f, 5f);
-        InvokeRepeating("UpdateEnergyDisplay", 0f, 0f);
+        UpdateEnergyDisplay();
     }
 
     // Update is called once per frame

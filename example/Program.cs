@@ -89,7 +89,7 @@ public static class Program
         patrol.d1 = Spot(-3.19f, 1, 0);
         patrol.d2 = Spot(3.05f, 1, 0);
 
-        var view = Spot(0, 0, -10).gameObject.AddComponent<CmaeraSwitch>();
+        var view = Spot(0, 0, -10).gameObject.AddComponent<CameraSwitch>();
         (view.cam1, view.cam2, view.cam3, view.cam4, view.cam5, view.cam6) = (cams[0], cams[1], cams[2], cams[3], cams[4], cams[5]);
         view.camera = view.transform;
 
@@ -124,7 +124,7 @@ public static class Program
         var left = Find<DoorsCloseandOpen>().GetComponent<AudioSource>();
         var right = Find<Door>().GetComponent<AudioSource>();
         var player = Find<Movement>();
-        return status + " | " + Find<Am>().t.text + " | battery " + Find<batarea>().energyText.text + " | view " + At(Find<CmaeraSwitch>().camera)
+        return status + " | " + Find<Am>().t.text + " | battery " + Find<batarea>().energyText.text + " | view " + At(Find<CameraSwitch>().camera)
             + " | doors y " + left.transform.position.y + ", " + right.transform.position.y + " | monster " + At(Find<monster>().konster)
             + " | player x " + player.transform.position.x.ToString("0.0") + (player.GetComponent<SpriteRenderer>().flipX ? " left" : " right")
             + " | door sounds " + (left.plays + right.plays);

@@ -53,7 +53,7 @@ public class JobTests
     public void QStepsTheViewAndTheFifthBringsItBackToCam1()
     {
         Open(1);
-        var view = Program.Find<CmaeraSwitch>();
+        var view = Program.Find<CameraSwitch>();
         Engine.Frame(0.1f, 0, KeyCode.Q);
         Assert.Equal(view.cam2.position, view.camera.position);
         for (int i = 0; i < 4; i++)

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class CmaeraSwitch : MonoBehaviour
+public class CameraSwitch : MonoBehaviour
 {
     public Transform cam1;
     public Transform cam2;

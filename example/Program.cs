@@ -96,7 +96,7 @@ public static class Program
         var hour = new GameObject().AddComponent<Am>();
         hour.t = hour.gameObject.AddComponent<TextMeshPro>();
         hour.t.text = "Am: 0";
-        var battery = new GameObject().AddComponent<batarea>();
+        var battery = new GameObject().AddComponent<Battery>();
         battery.energyText = battery.gameObject.AddComponent<TextMeshPro>();
         battery.d1 = left;
         battery.d2 = right;
@@ -124,7 +124,7 @@ public static class Program
         var left = Find<DoorsCloseandOpen>().GetComponent<AudioSource>();
         var right = Find<Door>().GetComponent<AudioSource>();
         var player = Find<Movement>();
-        return status + " | " + Find<Am>().t.text + " | battery " + Find<batarea>().energyText.text + " | view " + At(Find<CameraSwitch>().camera)
+        return status + " | " + Find<Am>().t.text + " | battery " + Find<Battery>().energyText.text + " | view " + At(Find<CameraSwitch>().camera)
             + " | doors y " + left.transform.position.y + ", " + right.transform.position.y + " | monster " + At(Find<monster>().konster)
             + " | player x " + player.transform.position.x.ToString("0.0") + (player.GetComponent<SpriteRenderer>().flipX ? " left" : " right")
             + " | door sounds " + (left.plays + right.plays);

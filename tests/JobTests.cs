@@ -90,7 +90,7 @@ public class JobTests
     public void BatteryLosesOnePercentPerDoorClosedAtTheNextRefresh()
     {
         Open(1);
-        var battery = Program.Find<batarea>().energyText;
+        var battery = Program.Find<Battery>().energyText;
         Assert.Equal("100%", battery.text);
         Engine.Frame(0.5f, 0, KeyCode.T);
         Engine.Frame(0.5f, 0, KeyCode.Y);
@@ -102,7 +102,7 @@ public class JobTests
     public void EmptyBatteryRestartsTheNightAtFull()
     {
         Open(1);
-        var battery = Program.Find<batarea>();
+        var battery = Program.Find<Battery>();
         for (int i = 0; i < 100; i++)
         {
             Engine.Frame(0, 0, KeyCode.Y);
@@ -110,7 +110,7 @@ public class JobTests
         Wait(5);
         Assert.Equal("100%", battery.energyText.text);
         Assert.Equal(1, Engine.scene);
-        Assert.NotSame(battery, Program.Find<batarea>());
+        Assert.NotSame(battery, Program.Find<Battery>());
     }
 
     [Fact]

@@ -4,7 +4,7 @@ using static UnityEngine.GraphicsBuffer;
 using UnityEngine.SceneManagement;
 using System.Numerics;
 
-public class batarea : MonoBehaviour
+public class Battery : MonoBehaviour
 {
     public TextMeshPro energyText;
     private int energyLevel = 100;

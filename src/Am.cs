@@ -20,28 +20,28 @@ public class Am : MonoBehaviour
         i++;
         if (i == 0)
         {
-            t.text = "Am: " + i + "";
+            t.text = "Am: " + i;
         }
         if (i == 1)
         {
-            t.text = "Am: " + i + "";
+            t.text = "Am: " + i;
         }
         if (i == 2)
         {
-            t.text = "Am: " + i + "";
+            t.text = "Am: " + i;
         }
         if (i == 3)
         {
-            t.text = "Am: " + i + "";
+            t.text = "Am: " + i;
         }
         if (i == 4)
         {
-            t.text = "Am: " + i + "";
+            t.text = "Am: " + i;
 
         }
         if (i == 5)
         {
-            t.text = "Am: " + i + "";
+            t.text = "Am: " + i;
             SceneManager.LoadScene(2);
             i = 0;
             SceneManager.LoadScene(0);
